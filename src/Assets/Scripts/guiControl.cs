@@ -1,0 +1,48 @@
+using UnityEngine;
+
+public class guiControl : MonoBehaviour
+{
+
+		public static float zval;
+		public static float xval;
+		public static float xdashval;
+		public static float ydashval;
+		public static float buttonwidth;
+		public static float buttonheight;
+		public static float pageres;
+		public static float minscreen;
+
+		/// <summary>
+		/// gui utill
+		/// z- depth=x*y, where  x=buttonwidth/buttonheight, y=minscreen/xdash
+		/// dash values for normalizing button widths in point screen
+		/// </summary>
+		public static void xfun (float buttonwidth, float buttonheight)
+		{
+				xval = buttonwidth / buttonheight;
+		}
+		
+		public static void xdashfun (float buttonwidth, float pageres, float minscreen)
+		{
+				xdashval = (buttonwidth * minscreen) / pageres;
+		}
+		
+		public static void ydashfun (float minscreen, float xdashval)
+		{
+				ydashval = minscreen / xdashval;
+		}
+		
+		public static void zfun ()
+		{
+				zval = xval * ydashval;
+			
+		}
+		
+		public static void buttoncalculations (float buttonwidth, float buttonheight, float pageres, float minscreen)
+		{
+				xfun (buttonwidth, buttonheight);
+				xdashfun (buttonwidth, pageres, minscreen);
+				ydashfun (minscreen, xdashval);
+				zfun ();
+		}
+}

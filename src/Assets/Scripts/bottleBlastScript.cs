@@ -35,7 +35,7 @@ public class bottleBlastScript : MonoBehaviour
 								GameObject goo = Instantiate (Resources.Load ("bottleBlast_brown1")) as GameObject;
 								Destroy (goo, 3);
 								goo.transform.position = coll.gameObject.transform.position;
-								ZombieAnimScript.zombieDie = true;
+								bottleBlastScript.zombieDie = true;
 								Destroy (coll.gameObject);
 								GameController.Arrows.Remove (coll.gameObject);
 								DisplayCoinsPos ();

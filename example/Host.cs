@@ -124,8 +124,8 @@ public class Host
 			TextMesh mesh = Engine.Existing<TextMesh>(g);
 			if (mesh != null && mesh.text != "") Engine.Print("text " + g.name + ": " + mesh.text);
 		}
-		var cameras = objects.Select(g => Engine.Existing<Camera>(g)).Where(c => c != null && c.enabled);
-		Engine.Print("cameras: " + string.Join(", ", cameras.Select(c => c.name)));
+		var cameras = objects.Select(g => Engine.Existing<Camera>(g)).Where(c => c != null && c.enabled).Select(c => c.name).ToList();
+		if (cameras.Count > 0) Engine.Print("cameras: " + string.Join(", ", cameras));
 		Engine.Print("volume " + AudioListener.volume.ToString(CultureInfo.InvariantCulture));
 		foreach (string key in Engine.PrefsKeys()) Engine.Print("prefs " + key + "=" + PlayerPrefs.GetInt(key));
 	}

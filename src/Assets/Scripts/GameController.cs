@@ -51,6 +51,7 @@ public class GameController:MonoBehaviour
 	private int levelno;
 	private Vector3 finalpos;
 	public static bool bonuslevel=false;
+	private bool bonuswait=false;
 	public static int score;
 	public static int leveltoload=1;
 	public static int totalscore=0;
@@ -297,6 +298,7 @@ public class GameController:MonoBehaviour
 		{
 			Camera.main.transform.LookAt(mainAim.transform);
 			GameController.gamePaused=true;
+			bonuswait=true;
 		}
 		if(currentLevel == 1&&!helprun )
 		{
@@ -373,6 +375,12 @@ public class GameController:MonoBehaviour
 			if(!LEVELCOMPLETE && !LEVELFAIL){
 			if(Input.GetMouseButtonDown(0))
 			{
+				if(bonuswait)
+				{
+					GameController.gamePaused=false;
+					bonuswait=false;
+					startTime=(int)Time.time;
+				}
 				
 				if(!helprun && currentLevel == 1 && !bonuslevel)
 				{

@@ -71,7 +71,7 @@ public class GameWin : MonoBehaviour {
 		{
 			if(Input.GetMouseButtonDown(0) && !WebViewTest.ismoreGamesShowing)
 			{
-				if(levelcompleteScript.home_btn.GetScreenRect().Contains(Input.mousePosition))
+				if(levelcompleteScript.backbtn.GetScreenRect().Contains(Input.mousePosition))
 				{
 					Application.LoadLevel("menupage");
 				}

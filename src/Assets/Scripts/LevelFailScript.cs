@@ -56,6 +56,7 @@ public class LevelFailScript : MonoBehaviour {
 		iTween.MoveTo(whiteStrip2.gameObject, iTween.Hash("y", -0.093f, "time",0.5f,"easeType","easeOutExpo","delay",0.2f));
 		
 		iTween.MoveTo(levelcompleteScript.moregames_btn.gameObject, iTween.Hash("y", 0, "time",0.5f,"easeType","easeOutExpo","delay",1.2f));
+		iTween.MoveTo(levelcompleteScript.backbtn.gameObject, iTween.Hash("y", 0.93f, "time",0.5f,"easeType","easeOutExpo","delay",0.2f));
 		
 		iTween.MoveTo(levelcompleteScript.fbinvite.gameObject, iTween.Hash("y", 0.19f, "time", 0.8, "delay",2.0f, "easeType","easeOutExpo"));
 		iTween.MoveTo(levelcompleteScript.whatsappBtn.gameObject, iTween.Hash("y", 0.185f, "time", 0.8, "delay",2.0f, "easeType","easeOutExpo"));

@@ -54,4 +54,13 @@ public class Game
 	}
 
 	public static int Pref(string key) { return PlayerPrefs.GetInt(key); }
+
+	/// <summary>The first object of that name in the scene.</summary>
+	public static GameObject Find(string name) { return Engine.SceneObjects.First(o => o.name == name); }
+
+	/// <summary>Commands that shoot an arrow into each target named, then wait for the next arrow.</summary>
+	public static string[] Shots(params string[] targets) { return targets.SelectMany(t => new[] { "shoot", "hit " + t, "wait 3" }).ToArray(); }
+
+	/// <summary>The screen lines that show prints, without the rest of the output.</summary>
+	public List<string> Show() { return Run("show"); }
 }

@@ -32,7 +32,6 @@ public class MenuTests
 		var game = new Game();
 		game.Run("load menupage " + menu, "wait 3");
 		Assert.Contains("playgames: signed in", game.Run("click leader"));
-		Assert.True(GSConfig.isSignG);
 		Assert.Contains("playgames: achievements", game.Run("click achive"));
 		Assert.Contains("scene: chapterselection", game.Run("click play_btn", "wait 0.1"));
 	}

@@ -52,9 +52,8 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public bool isKinematic;
-		public float mass = 1f;
 		public Vector3 velocity;
-		public void AddForce(Vector3 force) { if (!isKinematic) velocity += force / mass * Time.fixedDeltaTime; }
+		public void AddForce(Vector3 force) { if (!isKinematic) velocity += force * Time.fixedDeltaTime; }
 	}
 
 	public class Collider : Component { public bool enabled = true; }
@@ -69,9 +68,8 @@ namespace UnityEngine
 	public class Animation : Behaviour
 	{
 		public bool isPlaying { get; private set; }
-		public string playing;
 		public bool Play() { return Play("default"); }
-		public bool Play(string animation) { playing = animation; isPlaying = true; return true; }
+		public bool Play(string animation) { isPlaying = true; return true; }
 	}
 
 	public struct AnimatorStateInfo

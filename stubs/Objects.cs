@@ -21,11 +21,7 @@ namespace UnityEngine
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
 		public static implicit operator bool(Object o) { return o != null; }
 
-		public static Object Instantiate(Object original)
-		{
-			if (original is Component) return Engine.Clone(((Component)original).gameObject, true).GetComponent(original.GetType());
-			return original is GameObject ? Engine.Clone((GameObject)original, true) : (Object)original.MemberwiseClone();
-		}
+		public static Object Instantiate(Object original) { return Engine.Clone((GameObject)original, true); }
 		public static void Destroy(Object obj) { Destroy(obj, 0f); }
 		public static void Destroy(Object obj, float t) { if (obj != null) Engine.DestroyLater(obj, Time.time + t); }
 		public override string ToString() { return name; }
@@ -40,8 +36,7 @@ namespace UnityEngine
 		public Transform transform { get; private set; }
 		public GameObject gameObject { get { return this; } }
 
-		public GameObject() : this("New Game Object") { }
-		public GameObject(string name) : this(name, false, true) { }
+		public GameObject() : this("New Game Object", false, true) { }
 		internal GameObject(string name, bool placeholder, bool inScene)
 		{
 			this.name = name;
@@ -52,11 +47,7 @@ namespace UnityEngine
 
 		internal Component Attach(Component c) { c.gameObject = this; components.Add(c); return c; }
 		public bool activeInHierarchy { get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
-		public void SetActive(bool value)
-		{
-			if (activeSelf && !value && activeInHierarchy) Engine.SendDisable(this);
-			activeSelf = value;
-		}
+		public void SetActive(bool value) { activeSelf = value; }
 
 		public Component GetComponent(Type type)
 		{
@@ -112,12 +103,7 @@ namespace UnityEngine
 
 	public class Behaviour : Component
 	{
-		bool isEnabled = true;
-		public bool enabled
-		{
-			get { return isEnabled; }
-			set { if (isEnabled && !value && gameObject.activeInHierarchy) Engine.Send(this, "OnDisable"); isEnabled = value; }
-		}
+		public bool enabled = true;
 	}
 
 	public class MonoBehaviour : Behaviour
@@ -127,12 +113,12 @@ namespace UnityEngine
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.AddInvoke(this, methodName, time, repeatRate); }
 		public void CancelInvoke(string methodName) { Engine.CancelInvoke(this, methodName); }
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
-		public Coroutine StartCoroutine(string methodName) { return StartCoroutine((IEnumerator)Engine.Call(this, methodName)); }
+		public Coroutine StartCoroutine(string methodName) { return StartCoroutine((IEnumerator)Engine.Send(this, methodName)); }
 		public static void print(object message) { Debug.Log(message); }
 		internal override Component Copy() { var c = (MonoBehaviour)base.Copy(); c.awoken = c.started = false; return c; }
 	}
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		Vector3 worldPosition;
 		Transform parentTransform;
@@ -150,7 +136,6 @@ namespace UnityEngine
 			get { return parentTransform; }
 			set { if (parentTransform != null) parentTransform.children.Remove(this); parentTransform = value; if (value != null) value.children.Add(this); }
 		}
-		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index)
 		{
 			if (index < 0 || index >= children.Count) throw new UnityException("Transform child out of bounds");
@@ -168,7 +153,6 @@ namespace UnityEngine
 		public void LookAt(Transform target) { LookAt(target.position); }
 		public void LookAt(Vector3 worldPosition) { forward = worldPosition - position; }
 		public void Rotate(Vector3 eulerAngles) { rotation = rotation * Quaternion.Euler(eulerAngles); }
-		public IEnumerator GetEnumerator() { return children.GetEnumerator(); }
 	}
 
 	public class UnityException : Exception { public UnityException(string message) : base(message) { } }

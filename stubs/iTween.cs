@@ -6,8 +6,8 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-	public enum EaseType { linear, easeInQuint, easeOutExpo, easeOutBack }
-	public enum LoopType { none, loop, pingPong }
+	public enum EaseType { linear }
+	public enum LoopType { none, loop }
 
 	string kind;
 	Hashtable args;

@@ -113,7 +113,8 @@ public class LevelTests
 		Assert.Contains("open: https://www.facebook.com/sharer/sharer.php?u=http%3A%2F%2Fshare.example%2Fcherryarchery%2F", game.Run("click fbinvite"));
 		Assert.Contains("open: whatsapp://send?text=I%20am%20Playing%20this%20game%20http%3A%2F%2Fshare.example%2Faz%2Fwa%2F", game.Run("click WhatsApp"));
 		Assert.Contains("scene: level1", game.Run("click Retry", "wait 0.1"));
-		Assert.Contains("scene: menupage", game.Run("wait 1", "click helppopup", "wait 55", "click home_btn", "wait 0.1"));
+		Assert.False(GameController.gamePaused);
+		Assert.Contains("scene: menupage", game.Run("wait 55", "click home_btn", "wait 0.1"));
 	}
 
 	[Fact]

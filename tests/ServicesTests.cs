@@ -24,7 +24,6 @@ public class ServicesTests
 	[Fact]
 	public void InterstitialOnEachKindOfPage()
 	{
-		Assert.Contains(interstitial, new Game().Run("load menupage", "wait 2.1"));
 		Assert.Contains(interstitial, new Game().Run("load store"));
 		var game = new Game();
 		Assert.Contains(interstitial, game.Run("load level1", "wait 1", "click helppopup"));

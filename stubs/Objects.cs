@@ -51,7 +51,8 @@ namespace UnityEngine
 
 		public Component GetComponent(Type type)
 		{
-			foreach (Component c in components) if (type.IsInstanceOfType(c) && c.IsAlive) return c;
+			Component found = Existing(type);
+			if (found != null) return found;
 			if (!placeholder || !Engine.IsEngineComponent(type)) return null;
 			foreach (Type m in made) if (type.IsAssignableFrom(m)) return null;
 			Type kind = type == typeof(Collider) ? typeof(BoxCollider) : type;
@@ -60,11 +61,7 @@ namespace UnityEngine
 		}
 		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
 		public T[] GetComponents<T>() where T : Component { return components.FindAll(c => c is T && c.IsAlive).ConvertAll(c => (T)c).ToArray(); }
-		internal T Existing<T>() where T : Component
-		{
-			foreach (Component c in components) if (c is T && c.IsAlive) return (T)c;
-			return null;
-		}
+		internal Component Existing(Type type) { return components.Find(c => type.IsInstanceOfType(c) && c.IsAlive); }
 		public Component AddComponent(Type type) { made.Add(type); return Attach((Component)Activator.CreateInstance(type)); }
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 

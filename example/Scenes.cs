@@ -1,5 +1,5 @@
 // The host example's scene table: which scripts each scene holds, the prefabs, and the few positions
-// the scripts read but never set. Everything else a script finds is a blank placeholder (see HOST.md).
+// the scripts read but never set. Everything else a script finds is a blank placeholder.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -19,6 +19,7 @@ public static class PlayGameServices
 	}
 	public static bool isSignedIn() { return signedIn; }
 	public static void showAchievements() { Engine.Print("playgames: achievements"); }
+	public static void showLeaderboard(string leaderboardId) { Engine.Print("playgames: leaderboard " + leaderboardId); }
 	public static void submitScore(string leaderboardId, long score) { Engine.Print("playgames: score " + score + " to " + leaderboardId); }
 }
 

@@ -20,7 +20,7 @@ public class LevelTests
 		var game = new Game();
 		game.Run("load level1", "wait 1", "wait 2");
 		Assert.Equal("text TimerText: ", Text(game, "TimerText"));
-		game.Run("click helppopup", "wait 1");
+		Assert.DoesNotContain("open: http://share.example/moregames/", game.Run("click moregamesbtn", "wait 1"));
 		Assert.Equal("text TimerText: 00:49", Text(game, "TimerText"));
 		game.Run("tap 640 300");
 		Assert.Contains("no arrow in flight", game.Run("hit target"));

@@ -27,11 +27,12 @@ public class MenuTests
 	[Theory]
 	[InlineData("MenuScript")]
 	[InlineData("menuScriptNSR")]
-	public void MenuVariantsSignInThenShowAchievements(string menu)
+	public void MenuVariantsSignInThenShowLeaderboardAndAchievements(string menu)
 	{
 		var game = new Game();
 		game.Run("load menupage " + menu, "wait 3");
 		Assert.Contains("playgames: signed in", game.Run("click leader"));
+		Assert.Contains("playgames: leaderboard YOUR_LEADERBOARD_ID_1", game.Run("click leader"));
 		Assert.Contains("playgames: achievements", game.Run("click achive"));
 		Assert.Contains("scene: chapterselection", game.Run("click play_btn", "wait 0.1"));
 	}
@@ -122,6 +123,8 @@ public class MenuTests
 		Assert.Contains("text money: 2999", screen);
 		Assert.Equal(3, BowSwitcher.currentBow);
 		Assert.Contains("scene: menupage", game.Run("click backbtn", "wait 0.1"));
+		game.Run("load store", "wait 2", "click right_arrow");
+		Assert.Contains("text bowcost: 10000", game.Show());
 	}
 
 	[Fact]

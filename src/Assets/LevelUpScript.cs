@@ -108,7 +108,7 @@ public class LevelUpScript : MonoBehaviour {
 		 if(levelcompleteScript.play_btn.GetScreenRect().Contains(Input.mousePosition)){ 
 			sc.levelcompletesoundd();
 			hidePOpUp();
-		levelcompleteScript.me.showPage();
+		levelcompleteScript.me.Invoke("showPage",0);
 		}
 		
 		if(levelcompleteScript.backbtn.GetScreenRect().Contains(Input.mousePosition)){ 

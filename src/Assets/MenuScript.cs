@@ -101,8 +101,13 @@ public class MenuScript : MonoBehaviour {
 			if(leaderboard_icon.GetScreenRect().Contains(Input.mousePosition)){
 				if(!PlayGameServices.isSignedIn()){
                     PlayGameServices.authenticate();
+				}else{
+					PlayGameServices.showLeaderboard(GSConfig.LB_1);
 				}
 				
+			}
+			if(moregames_btn.GetScreenRect().Contains(Input.mousePosition)){
+				gameConfigs.moreGames();
 			}
 			if(achievement_icon.GetScreenRect().Contains(Input.mousePosition)){
 				if(!PlayGameServices.isSignedIn()){

@@ -129,7 +129,13 @@ public class menuScriptNSR : MonoBehaviour {
 			{
 					if(!PlayGameServices.isSignedIn()){
 						PlayGameServices.authenticate();
+					}else{
+						PlayGameServices.showLeaderboard(GSConfig.LB_1);
 					}
+			}
+			if(moregames_btn.GetScreenRect().Contains(Input.mousePosition))
+			{
+				gameConfigs.moreGames();
 			}
 			if(achievement_icon.GetScreenRect().Contains(Input.mousePosition))
 			{

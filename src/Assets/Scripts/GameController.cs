@@ -408,7 +408,7 @@ public class GameController:MonoBehaviour
 				}
 				
 				
-				if(moregamesbtn.GetScreenRect ().Contains (Input.mousePosition) && !WebViewTest.ismoreGamesShowing){
+				if(moregamesbtn.enabled && moregamesbtn.GetScreenRect ().Contains (Input.mousePosition) && !WebViewTest.ismoreGamesShowing){
 					gameConfigs.moreGames();
 				}
 				
@@ -458,7 +458,7 @@ public class GameController:MonoBehaviour
 			LevelFailScript.me.showpage();
 			sc.levelfailsoundd();
 			bgs.StopBGSound();
-			if(currentLevel==3||currentLevel==5||currentLevel==8||currentLevel==12||currentLevel==14)
+			if(currentLevel==3||currentLevel==5||currentLevel==8||currentLevel==10||currentLevel==12||currentLevel==14)
 			{
 				GameObject.Find("RainEffect").GetComponent<AudioSource>().Stop();
 			}
@@ -515,7 +515,7 @@ public class GameController:MonoBehaviour
 		}
 		sc.levelcompletesoundd();
 		bgs.StopBGSound();
-		if(currentLevel==3||currentLevel==5||currentLevel==8||currentLevel==12||currentLevel==14)
+		if(currentLevel==3||currentLevel==5||currentLevel==8||currentLevel==10||currentLevel==12||currentLevel==14)
 		{
 			GameObject.Find("RainEffect").GetComponent<AudioSource>().Stop();
 		}

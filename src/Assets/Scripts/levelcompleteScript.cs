@@ -239,7 +239,7 @@ public class levelcompleteScript : MonoBehaviour
 		{
 		}
 		
-		void  FixedUpdate ()
+		void  Update ()
 		{
 				
 

@@ -207,6 +207,8 @@ public class bowupgradeScript : MonoBehaviour {
 		loadingpage.pixelInset = new Rect (0, 0, Screen.width, Screen.height);
 		loadingpage.transform.position = new Vector3 (0, 0, 10);
 		loadingpage.gameObject.SetActive (false);
+		bowType = BowSwitcher.currentBow;
+		SwipeControlLevelSelection.currentMenu = bowType - 1;
 		showBowInfo (BowSwitcher.currentBow);
 
 		gameConfigs.mee.runActions (gameConfigs.OTHER_page);
@@ -474,6 +476,7 @@ public class bowupgradeScript : MonoBehaviour {
 			TransparentBG.gameObject.SetActive (true);
 			statustext.text = "SELECTED";
 			BowSwitcher.currentBow = 1;
+			showbutton ("equiped");
 		}
 		if (bow_to_select == 2) {
 			TransparentBG.gameObject.SetActive (true);

@@ -21,7 +21,7 @@ public class TargetAimScript : MonoBehaviour {
         scoreobj = GameObject.Find("ScoreClip");
         Transform msgTransform = scoreobj.transform.FindChild("Score");
         textDisplay = msgTransform.gameObject.GetComponent<TextMesh>();
-        campointt = ((GameObject)transform.parent.transform.FindChild("campoint").gameObject);
+        campointt = transform.parent.FindChild("campoint").gameObject;
         CoinsPos = GameObject.Find("CoinsPos");
 		sc =  GameObject.Find("soundclipps").GetComponent<soundcontroller>();
 	}

@@ -63,29 +63,29 @@ public class BonusLevelComplete : MonoBehaviour {
 	Invoke("foradd",1.2f);
 
 		int unlock=PlayerPrefs.GetInt("archerylocks");
-		if(GameController.currentLevel==1 && unlock<=(2)){
-			PlayerPrefs.SetInt("archerylocks",(2));}
-		if(GameController.currentLevel==2 && unlock<=(3)){
-			PlayerPrefs.SetInt("archerylocks",(3));}
-		if(GameController.currentLevel==3 && unlock<=(4)){
-			PlayerPrefs.SetInt("archerylocks",(4));}
+		if(GameController.currentLevel==1 && unlock<=2){
+			PlayerPrefs.SetInt("archerylocks",2);}
+		if(GameController.currentLevel==2 && unlock<=3){
+			PlayerPrefs.SetInt("archerylocks",3);}
+		if(GameController.currentLevel==3 && unlock<=4){
+			PlayerPrefs.SetInt("archerylocks",4);}
 	
-		if(GameController.currentLevel==5 && unlock<=(6)){
-			PlayerPrefs.SetInt("archerylocks",(6));}
-		if(GameController.currentLevel==6 && unlock<=(7)){
-			PlayerPrefs.SetInt("archerylocks",(7));}
-		if(GameController.currentLevel==7 && unlock<=(8)){
-			PlayerPrefs.SetInt("archerylocks",(8));}
-		if(GameController.currentLevel==9 && unlock<=(10)){
-			PlayerPrefs.SetInt("archerylocks",(10));}
-		if(GameController.currentLevel==10 && unlock<=(11)){
-			PlayerPrefs.SetInt("archerylocks",(11));}
-		if(GameController.currentLevel==11 && unlock<=(12)){
-			PlayerPrefs.SetInt("archerylocks",(12));}
-		if(GameController.currentLevel==13 && unlock<=(14)){
-			PlayerPrefs.SetInt("archerylocks",(14));}
-		if(GameController.currentLevel==14 && unlock<=(15)){
-			PlayerPrefs.SetInt("archerylocks",(15));}
+		if(GameController.currentLevel==5 && unlock<=6){
+			PlayerPrefs.SetInt("archerylocks",6);}
+		if(GameController.currentLevel==6 && unlock<=7){
+			PlayerPrefs.SetInt("archerylocks",7);}
+		if(GameController.currentLevel==7 && unlock<=8){
+			PlayerPrefs.SetInt("archerylocks",8);}
+		if(GameController.currentLevel==9 && unlock<=10){
+			PlayerPrefs.SetInt("archerylocks",10);}
+		if(GameController.currentLevel==10 && unlock<=11){
+			PlayerPrefs.SetInt("archerylocks",11);}
+		if(GameController.currentLevel==11 && unlock<=12){
+			PlayerPrefs.SetInt("archerylocks",12);}
+		if(GameController.currentLevel==13 && unlock<=14){
+			PlayerPrefs.SetInt("archerylocks",14);}
+		if(GameController.currentLevel==14 && unlock<=15){
+			PlayerPrefs.SetInt("archerylocks",15);}
 		if(GameController.currentLevel==15){}
 	}
 
@@ -134,12 +134,12 @@ public class BonusLevelComplete : MonoBehaviour {
 			if(nextbtn.GetScreenRect().Contains(Input.mousePosition))
 			{
 			int unlock=PlayerPrefs.GetInt("archerylocks");
-			if(GameController.currentLevel==4 && unlock<=(4)){
-					PlayerPrefs.SetInt("archerylocks",(5));}
-			if(GameController.currentLevel==8 && unlock<=(8)){
-					PlayerPrefs.SetInt("archerylocks",(9));}
-			if(GameController.currentLevel==12 && unlock<=(13)){
-					PlayerPrefs.SetInt("archerylocks",(13));}
+			if(GameController.currentLevel==4 && unlock<=4){
+					PlayerPrefs.SetInt("archerylocks",5);}
+			if(GameController.currentLevel==8 && unlock<=8){
+					PlayerPrefs.SetInt("archerylocks",9);}
+			if(GameController.currentLevel==12 && unlock<=13){
+					PlayerPrefs.SetInt("archerylocks",13);}
 
 			Application.LoadLevel("upgrade");
 				GameController.leveltoload=GameController.currentLevel+1;

@@ -573,7 +573,7 @@ public class GameController:MonoBehaviour
 					
 				collidePoint.Normalize ();
 					
-					shootArrow = Instantiate (Resources.Load ("arr") as GameObject) as GameObject;
+					shootArrow = Instantiate (Resources.Load ("arr")) as GameObject;
 					shootArrow.rigidbody.isKinematic=false;
 					shootArrow.transform.position = arrow.transform.position;
 					shootArrow.transform.rotation = arrow.transform.rotation;

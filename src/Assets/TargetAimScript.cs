@@ -21,7 +21,7 @@ public class TargetAimScript : MonoBehaviour {
         scoreobj = GameObject.Find("ScoreClip");
         Transform msgTransform = scoreobj.transform.FindChild("Score");
         textDisplay = msgTransform.gameObject.GetComponent<TextMesh>();
-        campointt = transform.parent.FindChild("campoint").gameObject;
+        campoint = transform.parent.FindChild("campoint").gameObject;
         CoinsPos = GameObject.Find("CoinsPos");
 		sc =  GameObject.Find("soundclipps").GetComponent<soundcontroller>();
 	}
@@ -102,7 +102,7 @@ public class TargetAimScript : MonoBehaviour {
         GameController.score += (int)gotscore;
         return Mathf.Round(gotscore).ToString();
     }
-    GameObject campointt;
+    GameObject campoint;
     
 	// Update is called once per frame
 	void Update () {
@@ -123,7 +123,7 @@ public class TargetAimScript : MonoBehaviour {
             distance = dist.magnitude;
             if (distance < 15 && GameController.currentLevel!=8){
                     Camera.main.transform.LookAt(transform.position);
-                    Camera.main.transform.position = campointt.transform.position; 
+                    Camera.main.transform.position = campoint.transform.position; 
 				
             }
         }

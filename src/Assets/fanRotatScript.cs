@@ -3,7 +3,7 @@ using UnityEngine;
 public class fanRotatScript : MonoBehaviour {
 
 	public string axis = "x";
-	private Vector3 anglee = new Vector3(0, 0, 0);
+	private Vector3 angle = new Vector3(0, 0, 0);
 	public float speed = 1;
 	
 	// Update is called once per frame
@@ -11,19 +11,19 @@ public class fanRotatScript : MonoBehaviour {
 	    
 		if(axis == "x")
 		{
-			anglee.x = speed;
+			angle.x = speed;
 		}
 		
 		if(axis == "y")
 		{
-			anglee.y = speed;
+			angle.y = speed;
 		}
 		
 		if(axis == "z")
 		{
-			anglee.z = speed;
+			angle.z = speed;
 		}
 	    
-		transform.Rotate(anglee);
+		transform.Rotate(angle);
 	}
 }

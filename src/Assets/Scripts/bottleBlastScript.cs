@@ -17,8 +17,8 @@ public class bottleBlastScript : MonoBehaviour
 		void  Start ()
 		{
 				scoreobj = GameObject.Find ("ScoreClip");
-				Transform jointChild1 = scoreobj.transform.FindChild ("Score"); 
-				textDisplay = jointChild1.gameObject.GetComponent<TextMesh> ();
+				Transform msgTransform = scoreobj.transform.FindChild ("Score"); 
+				textDisplay = msgTransform.gameObject.GetComponent<TextMesh> ();
 				CoinsPos=GameObject.Find("CoinsPos");
 
 				sc = GameObject.Find("soundclipps").GetComponent<soundcontroller>();
@@ -32,9 +32,9 @@ public class bottleBlastScript : MonoBehaviour
 		if (gameObject.transform.name == "jar" || gameObject.transform.name == "Group001") {
 						sc.playArrowHitSound();
 						if (coll.gameObject.name == "arr(Clone)") {
-								GameObject goo = Instantiate (Resources.Load ("bottleBlast_brown1")) as GameObject;
-								Destroy (goo, 3);
-								goo.transform.position = coll.gameObject.transform.position;
+								GameObject effect = Instantiate (Resources.Load ("bottleBlast_brown1")) as GameObject;
+								Destroy (effect, 3);
+								effect.transform.position = coll.gameObject.transform.position;
 								bottleBlastScript.zombieDie = true;
 								Destroy (coll.gameObject);
 								GameController.Arrows.Remove (coll.gameObject);
@@ -65,10 +65,10 @@ public class bottleBlastScript : MonoBehaviour
 		if (gameObject.transform.name == "fan")
 						if (coll.gameObject.name == "arr(Clone)") {
 								sc.playArrowHitSound();
-								GameObject goo = Instantiate (Resources.Load ("bottleBlast_brown1")) as GameObject;
-								Destroy (goo, 3);
+								GameObject effect = Instantiate (Resources.Load ("bottleBlast_brown1")) as GameObject;
+								Destroy (effect, 3);
 				
-								goo.transform.position = gameObject.transform.position;
+								effect.transform.position = gameObject.transform.position;
 				
 								Destroy (coll.gameObject);
 								GameController.Arrows.Remove (coll.gameObject);

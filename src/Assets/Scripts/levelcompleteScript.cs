@@ -149,79 +149,79 @@ public class levelcompleteScript : MonoBehaviour
 
 				print ("trace currentlevel:" + GameController.currentLevel + " archerylocks >>> " + PlayerPrefs.GetInt("archerylocks"));
 
-				int __archerylock = PlayerPrefs.GetInt ("archerylocks");
+				int currentLocks = PlayerPrefs.GetInt ("archerylocks");
 
 				if (GameController.currentLevel == 1) {
-					if (__archerylock <= 2) {
+					if (currentLocks <= 2) {
 						PlayerPrefs.SetInt ("archerylocks", 2);
 				}
 		
 				}
 				if (GameController.currentLevel == 2) {
-						if (__archerylock <= 3) {
+						if (currentLocks <= 3) {
 								PlayerPrefs.SetInt ("archerylocks", 3);
 						}
 			
 				}
 
 				if (GameController.currentLevel == 3) {
-						if (__archerylock <= 4) {
+						if (currentLocks <= 4) {
 								PlayerPrefs.SetInt ("archerylocks", 4);
 						}
 			
 				}
 
 				if (GameController.currentLevel == 5) {
-						if (__archerylock <= 6) {
+						if (currentLocks <= 6) {
 								PlayerPrefs.SetInt ("archerylocks", 6);
 						}
 			
 				}
 
 				if (GameController.currentLevel == 6) {
-						if (__archerylock <= 7) {
+						if (currentLocks <= 7) {
 								PlayerPrefs.SetInt ("archerylocks", 7);
 						}
 			
 				}
 
 				if (GameController.currentLevel == 7) {
-						if (__archerylock <= 8) {
+						if (currentLocks <= 8) {
 								PlayerPrefs.SetInt ("archerylocks", 8);
 						}
 			
 				}
 
 				if (GameController.currentLevel == 9) {
-						if (__archerylock <= 10) {
+						if (currentLocks <= 10) {
 								PlayerPrefs.SetInt ("archerylocks", 10);
 						}
 			
 				}
 
 				if (GameController.currentLevel == 10) {
-						if (__archerylock <= 11) {
+						if (currentLocks <= 11) {
 								PlayerPrefs.SetInt ("archerylocks", 11);
 						}
 			
 				}
 
 				if (GameController.currentLevel == 11) {
-						if (__archerylock <= 12) {
+						if (currentLocks <= 12) {
 								PlayerPrefs.SetInt ("archerylocks", 12);
 						}
 			
 				}
 
 				if (GameController.currentLevel == 13) {
-						if (__archerylock <= 14) {
+						if (currentLocks <= 14) {
 								PlayerPrefs.SetInt ("archerylocks", 14);
 						}
 			
 				}
 
 				if (GameController.currentLevel == 14) {
-						if (__archerylock <= 15) {
+						if (currentLocks <= 15) {
 								PlayerPrefs.SetInt ("archerylocks", 15);
 						}
 			

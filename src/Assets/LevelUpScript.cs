@@ -106,7 +106,7 @@ public class LevelUpScript : MonoBehaviour {
 	void Update () {
 		if(pageEnabled && Input.GetMouseButtonDown(0) && !WebViewTest.ismoreGamesShowing){
 		 if(levelcompleteScript.play_btn.GetScreenRect().Contains(Input.mousePosition)){ 
-			sc.levelcompletesoundd();
+			sc.levelcompletesound();
 			hidePOpUp();
 		levelcompleteScript.me.Invoke("showPage",0);
 		}

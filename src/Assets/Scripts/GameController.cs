@@ -456,7 +456,7 @@ public class GameController:MonoBehaviour
 		{
 		
 			LevelFailScript.me.showpage();
-			sc.levelfailsoundd();
+			sc.levelfailsound();
 			bgs.StopBGSound();
 			if(currentLevel==3||currentLevel==5||currentLevel==8||currentLevel==10||currentLevel==12||currentLevel==14)
 			{
@@ -470,7 +470,7 @@ public class GameController:MonoBehaviour
 
 			BonusLevelComplete.me.showPage();
 			LEVELCOMPLETE=false;
-			sc.levelcompletesoundd();
+			sc.levelcompletesound();
 			bgs.StopBGSound();
 				if(currentLevel==3||currentLevel==5||currentLevel==8||currentLevel==10||currentLevel==12||currentLevel==14)
 			{
@@ -485,7 +485,7 @@ public class GameController:MonoBehaviour
 		{
 			
 			LevelFailScript.me.showpage();
-			sc.levelfailsoundd();
+			sc.levelfailsound();
 			bgs.StopBGSound();
 			if(currentLevel==3||currentLevel==5||currentLevel==8||currentLevel==10||currentLevel==12||currentLevel==14)
 			{
@@ -513,7 +513,7 @@ public class GameController:MonoBehaviour
 			LevelUpScript.me.showPopUp();
 
 		}
-		sc.levelcompletesoundd();
+		sc.levelcompletesound();
 		bgs.StopBGSound();
 		if(currentLevel==3||currentLevel==5||currentLevel==8||currentLevel==10||currentLevel==12||currentLevel==14)
 		{
@@ -585,7 +585,7 @@ public class GameController:MonoBehaviour
 					handAnim.SetBool ("handUp", false);
 					handAnim.SetBool ("handDown", true);
 					handAnim.SetBool ("makeReady", false);
-					sc.bowreleasee();
+					sc.bowrelease();
 				
 				} else {
 					handAnim.SetBool ("wrongShoot", true);

@@ -18,12 +18,12 @@ public class soundcontroller : MonoBehaviour {
 		}
 	}
 
-	public void levelcompletesoundd()
+	public void levelcompletesound()
 	{
 		audio.PlayOneShot(levelcompleteclip);
 	}
 
-	public void levelfailsoundd()
+	public void levelfailsound()
 	{
 		audio.PlayOneShot(levelfailclip);
 	}
@@ -38,7 +38,7 @@ public class soundcontroller : MonoBehaviour {
 		audio.PlayOneShot(bowpullclip);
 	}
 
-	public void bowreleasee()
+	public void bowrelease()
 	{
 		audio.PlayOneShot(bowreleaseclip);
 	}

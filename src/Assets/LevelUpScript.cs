@@ -93,7 +93,7 @@ public class LevelUpScript : MonoBehaviour {
 		
 		
 	}
-	void hidePOpUp(){
+	void hidePopUp(){
 		iTween.MoveTo(levelno.gameObject,iTween.Hash("y",2,"time",.5f,"easeType","easeOutExpo","delay",0.2f));
         iTween.MoveTo(completeText.gameObject,iTween.Hash("x",-1,"time",.5f,"easeType","easeOutExpo","delay",0.2f));
         iTween.MoveTo(moneyEarnedTxt.gameObject,iTween.Hash("x",2,"time",.5f,"easeType","easeOutExpo","delay",0.2f));
@@ -107,7 +107,7 @@ public class LevelUpScript : MonoBehaviour {
 		if(pageEnabled && Input.GetMouseButtonDown(0) && !WebViewTest.ismoreGamesShowing){
 		 if(levelcompleteScript.play_btn.GetScreenRect().Contains(Input.mousePosition)){ 
 			sc.levelcompletesound();
-			hidePOpUp();
+			hidePopUp();
 		levelcompleteScript.me.Invoke("showPage",0);
 		}
 		

@@ -16,10 +16,10 @@ public class LevelUpScript : MonoBehaviour {
 		sc = GameObject.Find("soundclipps").GetComponent<soundcontroller>();
 		me = this;
 		bonus_pg2 = GameObject.Find("bonus_pg2").guiTexture;
-        bonus_pg2 = GUIUtils.FindAndFit("bonus_pg2").guiTexture;
+        bonus_pg2 = GUIUtils.FindAndFit("bonus_pg2");
         bonus_pg2.transform.position = new Vector3(0.22f,1f,0.2f);
         well_done = GameObject.Find("well_done").guiTexture;
-        well_done = GUIUtils.FindAndFit("well_done").guiTexture;
+        well_done = GUIUtils.FindAndFit("well_done");
         well_done.transform.position = new Vector3(0.28f,1f,0.4f);
 
 		levelno = GameObject.Find("levelno").guiText;
@@ -37,7 +37,7 @@ public class LevelUpScript : MonoBehaviour {
         moneyEarnedTxt.fontSize = Mathf.CeilToInt(Screen.height * 0.05f);
 
         levelcompletstip = GameObject.Find("levelcomplet stip").guiTexture;
-        levelcompletstip = GUIUtils.FindAndFit("levelcomplet stip").guiTexture;
+        levelcompletstip = GUIUtils.FindAndFit("levelcomplet stip");
         levelcompletstip.transform.position = new Vector3(0.28f,-0.4f,0.4f);
 	}
 	public void showPopUp() {

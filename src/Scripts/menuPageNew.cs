@@ -80,14 +80,14 @@ public class menuPageNew : MonoBehaviour {
 			
 			moregames_btn = GameObject.Find("moregames_btn").guiTexture;
 		
-			moregames_btn = GUIUtils.FindAndFit("moregames_btn").guiTexture;
+			moregames_btn = GUIUtils.FindAndFit("moregames_btn");
 			
 			moregames_btn.transform.position = new Vector3(0.243f,-2f,0.3f);
 			iTween.MoveTo(moregames_btn.gameObject,iTween.Hash("y",0,"time",0.5f,"easeType","easeOutExpo","delay",1.2f));
 			
 			store_btn = GameObject.Find("store_btn").guiTexture;
 			
-			store_btn = GUIUtils.FindAndFit("store_btn").guiTexture;
+			store_btn = GUIUtils.FindAndFit("store_btn");
 			store_btn.transform.position = new Vector3(0.490f,-2f,0.3f);
 			iTween.MoveTo(store_btn.gameObject,iTween.Hash("y",0,"time",0.5f,"easeType","easeOutExpo","delay",1.3f));
 			

@@ -117,7 +117,7 @@ public class bowupgradeScript : MonoBehaviour {
 		iTween.ScaleTo (play_btn.gameObject, iTween.Hash ("x", 0, "y", 0, "time", 0.5f, "delay", 1.4f));
 		
 		moregames_btn = GameObject.Find ("moregames_btn").guiTexture;
-		moregames_btn = GUIUtils.FindAndFit ("moregames_btn").guiTexture;
+		moregames_btn = GUIUtils.FindAndFit ("moregames_btn");
 		moregames_btn.transform.position = new Vector3 (0.49f, -2f, 0.4f);
 		iTween.MoveTo (moregames_btn.gameObject, iTween.Hash ("y", 0, "time", 0.5f, "easeType", "easeOutExpo", "delay", 1.2f));
 

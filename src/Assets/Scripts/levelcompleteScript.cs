@@ -85,12 +85,12 @@ public class levelcompleteScript : MonoBehaviour
 			
 			moregames_btn = GameObject.Find ("moregames_btn").guiTexture;
 
-			moregames_btn = GUIUtils.FindAndFit ("moregames_btn").guiTexture;
+			moregames_btn = GUIUtils.FindAndFit ("moregames_btn");
 			moregames_btn.transform.position=new Vector3( 0.49f,-2f,0.4f);
 			
 			facebookBtn = GameObject.Find ("facebookbtn").guiTexture;
 
-			facebookBtn = GUIUtils.FindAndFit ("facebookbtn").guiTexture;
+			facebookBtn = GUIUtils.FindAndFit ("facebookbtn");
 			facebookBtn.transform.position=new Vector3(0.246f,-2f,0.4f);
 
 			backbtn = GameObject.Find ("home_btn").guiTexture;

@@ -431,7 +431,7 @@ public class Chapterselection : MonoBehaviour {
 		rightArrow.pixelInset = new Rect(0,0,Screen.width*0.05f,Screen.width*0.05f);
 
 		moregames_btn = GameObject.Find("moregames_btn").guiTexture;
-		moregames_btn = GUIUtils.FindAndFit("moregames_btn").guiTexture;
+		moregames_btn = GUIUtils.FindAndFit("moregames_btn");
 		moregames_btn.transform.position = new Vector3(0.755f,-2,0.4f);
 		iTween.MoveTo(moregames_btn.gameObject,iTween.Hash("y",0,"time",0.5f,"easeType","easeOutExpo","delay",1.2f));
 
